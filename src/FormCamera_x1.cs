@@ -332,6 +332,7 @@ namespace FaceTracking_UI
 			cameraWindow.Click += CameraWindows_Click;
 
 			panelDisplay.Controls.Add(cameraWindow);
+			panelDisplay.Visible = true;
 
 			return cameraWindow;
 		}
@@ -415,12 +416,6 @@ namespace FaceTracking_UI
 			{
 				return;
 			}
-			// Unlike the webcam path, frames here are neither displayed nor detected while
-			// detection is off.
-			if (m_enableDetect == false)
-			{
-				return;
-			}
 
 			if (e.Frame == null)
 				return;
@@ -461,6 +456,10 @@ namespace FaceTracking_UI
 				DisplayFrame();
 			}));
 
+			if (m_enableDetect == false)
+			{
+				return;
+			}
 
 			lock (_workerLock)
 			{
@@ -504,7 +503,7 @@ namespace FaceTracking_UI
 			DateTime t = DateTime.Now;
 			// The photo is saved under the input folder beside the executable and named by the
 			// current time.
-			string path = String.Format("{0}\\{1}\\{2}{3}", Application.StartupPath, "input", t.ToString("yyyy-MM-dd__hh-mm-ss"), ".jpg");
+			string path = Path.Combine(Application.StartupPath, "input", t.ToString("yyyy-MM-dd__hh-mm-ss") + ".jpg");
 			m_currentCameraWindow.GetFrame(null, false).Save(path, ImageFormat.Jpeg);
 			FormMain.GetInstance().PrintSuccess(path, false);
 		}
@@ -733,10 +732,10 @@ namespace FaceTracking_UI
 						person.personID = PersonMgr.GetNextPersonID();
 						face.personID = person.personID;
 
-						string pathAvatar = Program.imageDir + face.personID + "\\avatar.jpg";
+						string pathAvatar = Path.Combine(Program.imageDir, face.personID, "avatar.jpg");
 
 						System.IO.Directory.CreateDirectory(Program.imageDir + face.personID);
-						System.IO.Directory.CreateDirectory(Program.imageDir + face.personID + "\\appear");
+						System.IO.Directory.CreateDirectory(Path.Combine(Program.imageDir, face.personID, "appear"));
 
 						croppedFace.Save(pathAvatar, ImageFormat.Jpeg);
 						person.avatar = pathAvatar;
