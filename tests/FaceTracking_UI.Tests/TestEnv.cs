@@ -53,10 +53,16 @@ namespace FaceTracking_UI.Tests
 			frame.Save(Path.Combine(webcamDir, "0.png"), ImageFormat.Png);
 		}
 
+		// As a start in a new process does, the forms' singletons and the camera form's static busy
+		// flags begin afresh, whatever a form closed earlier in this process left behind.
 		public void Start()
 		{
 			typeof(FormMain).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			typeof(FormCamera_x1).GetField("m_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			foreach (string name in new string[] { "m_instance", "m_isDetecting", "m_recognizing" })
+			{
+				FieldInfo field = typeof(FormCamera_x1).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+				field.SetValue(null, field.FieldType == typeof(bool) ? (object)false : null);
+			}
 			main = FormMain.GetInstance();
 			main.Show();
 		}
