@@ -167,7 +167,7 @@ namespace FaceTracking_UI
 			// nothing is started.
 			FilterInfoCollection m_videoDevices = new FilterInfoCollection(FilterCategory.VideoInputDevice);
 			// Kiểm tra nếu có camera
-			if (m_videoDevices.Count == 0 || Program.webcamIndex == -1 || m_videoDevices[Program.webcamIndex].Name != Program.webcamName)
+			if (m_videoDevices.Count == 0 || Program.webcamIndex == -1 || Program.webcamIndex >= m_videoDevices.Count || m_videoDevices[Program.webcamIndex].Name != Program.webcamName)
 			{
 				MessageBox.Show("No camera found. Please connect a camera and try again.", "Camera Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
@@ -265,16 +265,23 @@ namespace FaceTracking_UI
 		{
 			if (m_bmp != null)
 			{
-				Bitmap bmp = DrawFancyRectangles((Bitmap)m_bmp.Clone(), m_arrayRectDisplay, 4);
-				// Boxes are drawn first, then the list is cleared every third displayed frame, so
-				// a detection stays on screen for at most three frames.
-				if (m_numFrameDisplay >= 3)
+				Bitmap bmp;
+				// The detect worker adds boxes from another thread.
+				lock (m_arrayRectDisplay)
 				{
-					m_arrayRectDisplay.Clear();
-					m_numFrameDisplay = 0;
+					bmp = DrawFancyRectangles((Bitmap)m_bmp.Clone(), m_arrayRectDisplay, 4);
+					// Boxes are drawn first, then the list is cleared every third displayed frame, so
+					// a detection stays on screen for at most three frames.
+					if (m_numFrameDisplay >= 3)
+					{
+						m_arrayRectDisplay.Clear();
+						m_numFrameDisplay = 0;
+					}
 				}
 				m_numFrameDisplay++;
+				Image previous = picWebcam.Image;
 				picWebcam.Image = bmp;
+				previous?.Dispose();
 			}
 		}
 
@@ -503,7 +510,7 @@ namespace FaceTracking_UI
 			DateTime t = DateTime.Now;
 			// The photo is saved under the input folder beside the executable and named by the
 			// current time.
-			string path = Path.Combine(Application.StartupPath, "input", t.ToString("yyyy-MM-dd__hh-mm-ss") + ".jpg");
+			string path = Path.Combine(Application.StartupPath, "input", t.ToString("yyyy-MM-dd__HH-mm-ss") + ".jpg");
 			m_currentCameraWindow.GetFrame(null, false).Save(path, ImageFormat.Jpeg);
 			FormMain.GetInstance().PrintSuccess(path, false);
 		}
@@ -535,7 +542,15 @@ namespace FaceTracking_UI
 
 		private void workerDetect_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			circle0.Next();
+			// The worker is started from the capture thread, so this runs on a pool thread.
+			try
+			{
+				this.Invoke(new Action(() =>
+				{
+					circle0.Next();
+				}));
+			}
+			catch { }
 
 			Bitmap bmp = null;
 			FaceMesh[] faceMeshData = null;
@@ -550,6 +565,7 @@ namespace FaceTracking_UI
 
 			if (faceMeshData == null || faceMeshData.Length == 0)
 			{
+				bmp?.Dispose();
 				lock (_workerLock)
 				{
 					m_isDetecting = false;
@@ -557,17 +573,25 @@ namespace FaceTracking_UI
 				return;
 			}
 
-			for (int i = 0; i < faceMeshData.Length; i++)
+			// Recognize takes from the queue on the timer's thread, and DisplayFrame reads the
+			// boxes on the window's thread.
+			lock (m_arrayFace)
 			{
-				FaceMesh faceMesh = faceMeshData[i];
-				// Faces at other angles are neither queued nor boxed on screen.
-				if (faceMesh.faceAngle == FaceMesh.FaceAngle.front)
+				for (int i = 0; i < faceMeshData.Length; i++)
 				{
-					Bitmap croppedFace = TGMTimage.CropBitmap(bmp, faceMesh.bounding);
-					m_arrayFace.Add(croppedFace);
-					m_arrayFrame.Add(bmp);
-					m_arrayRect.Add(faceMesh.bounding);
-					m_arrayRectDisplay.Add(faceMesh.bounding);
+					FaceMesh faceMesh = faceMeshData[i];
+					// Faces at other angles are neither queued nor boxed on screen.
+					if (faceMesh.faceAngle == FaceMesh.FaceAngle.front)
+					{
+						Bitmap croppedFace = TGMTimage.CropBitmap(bmp, faceMesh.bounding);
+						m_arrayFace.Add(croppedFace);
+						m_arrayFrame.Add(bmp);
+						m_arrayRect.Add(faceMesh.bounding);
+						lock (m_arrayRectDisplay)
+						{
+							m_arrayRectDisplay.Add(faceMesh.bounding);
+						}
+					}
 				}
 			}
 
@@ -640,26 +664,34 @@ namespace FaceTracking_UI
 				return; // Có thể dừng form
 			}
 
-			Facial face = Program.g_faceTracking.Recognize(m_arrayFace[0]);
-			Bitmap frame = TGMTimage.CloneBitmap(m_arrayFrame[0]);
-
-			if (Program.playSoundNewAppear)
+			Facial face;
+			Bitmap frame;
+			Rectangle matchedRect;
+			Bitmap croppedFace;
+			// The detect worker appends to the queue from another thread.
+			lock (m_arrayFace)
 			{
-				TGMTsound.PlaySoundAsync(Program.sound_newAppear);
+				face = Program.g_faceTracking.Recognize(m_arrayFace[0]);
+				frame = TGMTimage.CloneBitmap(m_arrayFrame[0]);
+
+				if (Program.playSoundNewAppear)
+				{
+					TGMTsound.PlaySoundAsync(Program.sound_newAppear);
+				}
+
+				matchedRect = m_arrayRect[0];
+
+				croppedFace = TGMTimage.CropBitmap(frame, matchedRect);
+
+
+
+				// The three heads are removed only after all have been read, which keeps the lists
+				// aligned. The match uses the queued crop, while the avatar and appearance images are
+				// cropped again from a clone of the frame.
+				m_arrayFace.RemoveAt(0);
+				m_arrayFrame.RemoveAt(0);
+				m_arrayRect.RemoveAt(0);
 			}
-
-			Rectangle matchedRect = m_arrayRect[0];
-
-			Bitmap croppedFace = TGMTimage.CropBitmap(frame, matchedRect);
-
-
-
-			// The three heads are removed only after all have been read, which keeps the lists
-			// aligned. The match uses the queued crop, while the avatar and appearance images are
-			// cropped again from a clone of the frame.
-			m_arrayFace.RemoveAt(0);
-			m_arrayFrame.RemoveAt(0);
-			m_arrayRect.RemoveAt(0);
 
 			try
 			{
@@ -683,7 +715,7 @@ namespace FaceTracking_UI
 
 			try
 			{
-				this.Invoke(new Action(async () =>
+				this.Invoke(new Action(() =>
 				{
 
 					if (face == null || face.imageFace == null)
@@ -699,7 +731,7 @@ namespace FaceTracking_UI
 					// tiles at most.
 					if (panelResult.Controls.Count > 40)
 					{
-						panelResult.Controls.RemoveAt(0);
+						panelResult.Controls[0].Dispose();
 					}
 
 					if (face.errorCode == 401)
@@ -711,7 +743,7 @@ namespace FaceTracking_UI
 						ucface.lbl_fullName.ForeColor = Color.Red;
 						ucface.lbl_personID.Text = "Trial limit reached";
 						ucface.lbl_percent.Text = face.percent.ToString() + "%";
-						ucface.lbl_time.Text = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+						ucface.lbl_time.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 						ucface.lbl_count.Text = m_count.ToString();
 						panelResult.Controls.Add(ucface);
 						return;
@@ -815,7 +847,10 @@ namespace FaceTracking_UI
 					}
 					else
 					{
-						ucface1.pic_similar.Image = Image.FromFile(face.mostSimilarPath);
+						using (Image similar = Image.FromFile(face.mostSimilarPath))
+						{
+							ucface1.pic_similar.Image = TGMTimage.CloneBitmap(similar);
+						}
 					}
 
 					m_count++;
@@ -825,7 +860,7 @@ namespace FaceTracking_UI
 						ucface1.lbl_fullName.Text = person.fullName;
 					}
 					ucface1.lbl_personID.Text = person.personID;
-					ucface1.lbl_time.Text = DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss");
+					ucface1.lbl_time.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
 					ucface1.lbl_count.Text = m_count.ToString();
 					ucface1.lbl_percent.Text = "Giống: " + face.percent.ToString() + "%";
 					ucface1.lbl_percent.ForeColor = face.isExist ? Color.Green : Color.Blue;
@@ -848,6 +883,8 @@ namespace FaceTracking_UI
 			{
 				m_recognizing = false;
 			}
+			frame.Dispose();
+			croppedFace.Dispose();
 		}
 
 
@@ -878,6 +915,7 @@ namespace FaceTracking_UI
 					int cornerLength = rect.Width / 20;
 					int lineLength = rect.Width / 6;
 
+					int penWidth = thickness;
 					int x = rect.Left;
 					int y = rect.Top;
 					int right = rect.Right;
@@ -888,14 +926,14 @@ namespace FaceTracking_UI
 					// pen.
 					if (rect.Width > 200)
 					{
-						thickness = 5;
+						penWidth = 5;
 					}
 					else if (rect.Width < 50)
 					{
-						thickness = 3;
+						penWidth = 3;
 					}
 
-					using (Pen pen = new Pen(color, thickness))
+					using (Pen pen = new Pen(color, penWidth))
 					{
 						pen.LineJoin = LineJoin.Round;
 						g.SmoothingMode = SmoothingMode.AntiAlias;

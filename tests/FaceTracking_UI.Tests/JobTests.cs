@@ -3,11 +3,13 @@ using AltoControls;
 using FaceTracking_UI.UC;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using TGMT;
 using TGMTplayer.Controls;
 using Xunit;
 using static FaceTracking_UI.Tests.TestEnv;
@@ -42,6 +44,20 @@ namespace FaceTracking_UI.Tests
 				Assert.Equal((int)(pic.Width / (640f / 360)), pic.Height);
 				env.main.Width += 200;
 				Pump(() => pic.Height == (int)(pic.Width / (640f / 360)));
+
+				// A frame replaced on screen, and one in which no face was found, are released.
+				Bitmap searched = null;
+				Get<BackgroundWorker>(env.camera, "workerDetect").RunWorkerCompleted += (s, e) => searched = (e.Result as Tuple<Bitmap, FaceMesh[]>)?.Item1;
+				Image shown = pic.Image;
+				Pump(() => pic.Image != shown && searched != null);
+				Assert.Throws<ArgumentException>(() => shown.Width);
+				Assert.Throws<ArgumentException>(() => searched.Width);
+
+				// A saved index past the devices now attached finds no camera.
+				env.main.Close();
+				Program.webcamIndex = 1;
+				Assert.Equal("Camera Error", CloseMessageBox(env.Start));
+				Assert.Null(Get<VideoCaptureDevice>(env.camera, "m_videoSource"));
 			}
 		}
 
@@ -91,6 +107,8 @@ namespace FaceTracking_UI.Tests
 		{
 			using (TestEnv env = new TestEnv("webcam", Frame(0, 160, 480)))
 			{
+				// As under a debugger, a control touched from another thread throws.
+				Control.CheckForIllegalCrossThreadCalls = true;
 				Program.indexCreated = false;
 				env.Start();
 				List<Rectangle> rects = Get<List<Rectangle>>(env.camera, "m_arrayRect");

@@ -3,6 +3,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -71,6 +72,29 @@ namespace FaceTracking_UI.Tests
 		{
 			main.Close();
 			Pump(() => true);
+			Control.CheckForIllegalCrossThreadCalls = false;
+		}
+
+		// Runs start and closes the message box that it shows; returns the box's caption.
+		public static string CloseMessageBox(Action start)
+		{
+			string caption = null;
+			using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += (s, e) =>
+				{
+					Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+					if (box != null)
+					{
+						caption = box.Text;
+						box.Close();
+					}
+				};
+				timer.Start();
+				start();
+			}
+			return caption;
 		}
 
 		public static T Get<T>(object obj, string name)
