@@ -49,8 +49,8 @@ namespace FaceTracking_UI
 		/// taken together from index 0 in Recognize. Several faces found in one frame share the
 		/// same frame bitmap.
 		/// </summary>
-		private System.Collections.Generic.List<Bitmap> m_arrayFace = new System.Collections.Generic.List<Bitmap>();
-		private System.Collections.Generic.List<Bitmap> m_arrayFrame = new System.Collections.Generic.List<Bitmap>();
+		private List<Bitmap> m_arrayFace = new List<Bitmap>();
+		private List<Bitmap> m_arrayFrame = new List<Bitmap>();
 		private List<Rectangle> m_arrayRect = new List<Rectangle>();
 		private List<Rectangle> m_arrayRectDisplay = new List<Rectangle>();
 
@@ -114,7 +114,7 @@ namespace FaceTracking_UI
 
 		private void M_timerRecognize_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			if(m_formClosed || this == null)
+			if(m_formClosed)
 			{
 				return;
 			}
@@ -332,9 +332,7 @@ namespace FaceTracking_UI
 			{
 				return null;
 			}
-			CameraWindow cameraWindow = null;
-
-			cameraWindow = new CameraWindow(url, resolution);
+			CameraWindow cameraWindow = new CameraWindow(url, resolution);
 			cameraWindow.parent = panelDisplay;
 			cameraWindow.Click += CameraWindows_Click;
 
