@@ -774,13 +774,13 @@ namespace FaceTracking_UI
 					// An appearance is stored at most once per Program.session seconds per person.
 					// With a session of 60 and a last appearance 45 s ago, nothing is saved and
 					// the message reports 45 seconds.
-					var apper = AppearMgr.GetInstance().GetLastAppear(face.personID);
-					if (apper != null)
+					var lastAppear = AppearMgr.GetInstance().GetLastAppear(face.personID);
+					if (lastAppear != null)
 					{
-						var diff = DateTime.Now - apper.timeAppear;
+						var diff = DateTime.Now - lastAppear.timeAppear;
 						if (diff.TotalSeconds < Program.session)
 						{
-							FormMain.GetInstance().PrintMessage("Đã lưu " + apper.fullName + " (" + apper.personID + ") " + ((int)diff.TotalSeconds) + " giây trước", false);
+							FormMain.GetInstance().PrintMessage("Đã lưu " + lastAppear.fullName + " (" + lastAppear.personID + ") " + ((int)diff.TotalSeconds) + " giây trước", false);
 
 							lock (m_lockerRecognize)
 							{
